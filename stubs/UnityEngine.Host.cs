@@ -104,6 +104,7 @@ namespace UnityEngine
             foreach (var go in objects.ToList())
                 if (go.activeInHierarchy) AwakeObject(go);
             SceneLoaded?.Invoke(name);
+            StartPass();
             return true;
         }
 
@@ -121,13 +122,7 @@ namespace UnityEngine
             frameCount++;
             Time.Advance();
 
-            foreach (var mb in Behaviours().ToList())
-                if (!mb.started && mb.awoken && mb.enabled && Alive(mb))
-                {
-                    mb.started = true;
-                    Send(mb, "Start");
-                }
-
+            StartPass();
             Triggers();
 
             foreach (var mb in Behaviours().ToList())
@@ -142,6 +137,17 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
 
             EndOfFrame();
+        }
+
+        // Start once before the first Update: at once for a scene's objects, next frame for the others
+        private static void StartPass()
+        {
+            foreach (var mb in Behaviours().ToList())
+                if (!mb.started && mb.awoken && mb.enabled && Alive(mb))
+                {
+                    mb.started = true;
+                    Send(mb, "Start");
+                }
         }
 
         private static void EndOfFrame()
