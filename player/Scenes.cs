@@ -13,7 +13,18 @@ public static partial class Scenes
         switch (scene)
         {
             case "Menu": Menu(); return true;
-            default: return false;
+            case "Levels": case "Level_1_1": case "Halloween": case "Noel": case "Nebuleuse": case "Run":
+            case "Boss_1": case "Boss_2": case "Boss_3": case "Boss_4": case "Boss_5":
+                Flying(scene); return true;
+            case "End_Level": EndLevel(); return true;
+            case "Game_Over": GameOver(); return true;
+            case "End_Level_Infinit": EndRun(); return true;
+            case "End_Level_Noel": EndNoel(); return true;
+            case "MenuC": case "Level_13321123121": case "Speak": case "End":
+                Secret(scene); return true;
+            default:
+                if (System.Array.IndexOf(Cinematics, scene) < 0) return false;
+                Cinematic(); return true;
         }
     }
 
@@ -28,16 +39,17 @@ public static partial class Scenes
 
     static T Script<T>(Transform parent = null) where T : MonoBehaviour => Add<T>(typeof(T).Name, parent);
 
-    // The Traduction's texts: one object for each field, and arrays of the sizes that ChangerLangue walks
+    // The Traduction's texts: one object for each field, and arrays of the sizes that ChangerLangue walks,
+    // of texts (Name:N) or of empty slots (Name[N])
     static Traduction Translations(params string[] fields)
     {
         var traduction = Script<Traduction>();
         foreach (var field in fields)
         {
-            var parts = field.Split(':');
+            var parts = field.Split(':', '[', ']');
             var info = typeof(Traduction).GetField(parts[0]);
             if (parts.Length == 1) info.SetValue(traduction, Add<Text>("Text_" + field));
-            else info.SetValue(traduction, Enumerable.Range(0, int.Parse(parts[1])).Select(i => Add<Text>("Text_" + parts[0] + i)).ToArray());
+            else info.SetValue(traduction, Enumerable.Range(0, int.Parse(parts[1])).Select(i => parts.Length == 3 ? null : Add<Text>("Text_" + parts[0] + i)).ToArray());
         }
         return traduction;
     }
