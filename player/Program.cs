@@ -108,8 +108,17 @@ public static class Player
         {
             var type = parameters[0].ParameterType;
             string text = words.Count > 3 ? words[3] : "";
-            if (type == typeof(GameObject)) { arg = Find(text); if (arg == null) return; }
-            else arg = Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+            if (typeof(UnityEngine.Object).IsAssignableFrom(type))
+            {
+                var target = Find(text);
+                if (target == null) return;
+                arg = type == typeof(GameObject) ? target : (object)target.GetComponent(type);
+            }
+            else
+            {
+                try { arg = Convert.ChangeType(text, type, CultureInfo.InvariantCulture); }
+                catch (Exception) { Console.WriteLine("'" + text + "' is not a " + type.Name); return; }
+            }
         }
         go.SendMessage(words[2], arg);
     }
@@ -152,7 +161,9 @@ public static class Player
                 case AudioSource a: parts.Add("volume " + a.volume.ToString("0.##", CultureInfo.InvariantCulture) + (a.isPlaying ? " playing" : "") + " time " + a.time); break;
                 case ParticleSystem p: parts.Add("emission " + (p.emission.enabled ? "on" : "off")); break;
                 case Collider2D col: parts.Add("collider " + (col.enabled ? "on" : "off") + " tag " + go.tag); break;
-                case MonoBehaviour mb: parts.Add(mb.GetType().Name); break;
+                case MonoBehaviour mb:
+                    parts.Add(mb.GetType().Name + string.Concat(mb.GetType().GetFields().Where(f => f.FieldType == typeof(int) && !f.IsStatic).Select(f => " " + f.Name + "=" + f.GetValue(mb))));
+                    break;
             }
         if (go.transform.childCount > 0)
             parts.Add("children " + string.Join(", ", Enumerable.Range(0, go.transform.childCount).Select(i => go.transform.GetChild(i).gameObject.name)));

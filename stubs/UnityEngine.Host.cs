@@ -123,7 +123,8 @@ namespace UnityEngine
             Time.Advance();
 
             StartPass();
-            Triggers();
+            // Physics stands still with time, as in Unity
+            if (Time.timeScale > 0) Triggers();
 
             foreach (var mb in Behaviours().ToList())
                 if (mb.started && mb.enabled && Alive(mb)) Send(mb, "Update");
