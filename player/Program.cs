@@ -34,9 +34,16 @@ public static class Player
     {
         var words = Split(line);
         if (words.Count == 0) return true;
+        try { Execute(words); }
+        catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException) { Console.WriteLine("bad command: " + line); }
+        return words[0] != "quit" && !Host.QuitRequested;
+    }
+
+    private static void Execute(List<string> words)
+    {
         switch (words[0])
         {
-            case "quit": return false;
+            case "quit": break;
             case "wait":
                 Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
                 break;
@@ -59,7 +66,6 @@ public static class Player
                 Console.WriteLine("unknown command " + words[0]);
                 break;
         }
-        return !Host.QuitRequested;
     }
 
     public static void Wait(float seconds)
