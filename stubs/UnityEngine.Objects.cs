@@ -7,9 +7,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute { }
-
     public class Object
     {
         [NonSerialized] internal bool destroyed;
@@ -38,9 +35,8 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject source = original is Component c ? c.gameObject : (GameObject)(Object)original;
-            var clone = Cloner.Clone(source, source.transform.position, source.transform.rotation, out var map);
-            return original is Component ? (T)map[original] : (T)(Object)clone;
+            var source = original is Component c ? c.transform : ((GameObject)(Object)original).transform;
+            return Instantiate(original, source.position, source.rotation);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -72,13 +68,12 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
 
-        public GameObject(string name, params Type[] components)
+        public GameObject(string name)
         {
             this.name = name;
             transform = new Transform();
             Attach(transform);
             Host.Register(this);
-            foreach (var type in components) AddComponent(type);
         }
 
         private void Attach(Component c)
@@ -305,7 +300,7 @@ namespace UnityEngine
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if ((f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
-                    if (!engineType && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    if (!engineType && !f.IsPublic) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
             }

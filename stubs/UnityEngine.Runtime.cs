@@ -43,7 +43,6 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width => 1080;
         public static int height => 1920;
     }
 
