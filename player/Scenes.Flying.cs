@@ -34,22 +34,24 @@ public static partial class Scenes
         return box;
     }
 
+    // Ce qui prend les balles, sous son Content : le Mobs d'un mob, le Boss d'un boss (nommé et tagué comme son script)
+    static void Enemy<T>(GameObject content, int life, int dropChance, float w, float h) where T : MonoBehaviour
+    {
+        var body = Obj(typeof(T).Name, content.transform);
+        Collider(body.transform, typeof(T).Name, w, h);
+        body.AddComponent<SpriteRenderer>();
+        var enemy = body.AddComponent<T>();
+        var values = new (string, object)[] { ("Content", content), ("Damage", body.AddComponent<Animator>()), ("Life", life),
+            ("DropComponentChance", dropChance), ("Component", component), ("InstanceExplosion", explosion), ("InstanceExplosionDead", explosion) };
+        foreach (var (field, value) in values) typeof(T).GetField(field).SetValue(enemy, value);
+    }
+
     // Un mob : le Content animé, le Mobs qui prend les balles, et un canon à côté
     static GameObject Mob(string name, int life)
     {
         var content = Obj(name);
         content.AddComponent<Animator>();
-        var body = Obj("Mobs", content.transform);
-        Collider(body.transform, "Mobs");
-        body.AddComponent<SpriteRenderer>();
-        var mobs = body.AddComponent<Mobs>();
-        mobs.Content = content;
-        mobs.Damage = body.AddComponent<Animator>();
-        mobs.Life = life;
-        mobs.DropComponentChance = 50;
-        mobs.Component = component;
-        mobs.InstanceExplosion = explosion;
-        mobs.InstanceExplosionDead = explosion;
+        Enemy<Mobs>(content, life, 50, 1, 1);
         var gun = Script<Prefabs_Fire>(content.transform);
         gun.BulletPrefabs = fireMobs;
         gun.FireRate = 30;
@@ -59,17 +61,7 @@ public static partial class Scenes
     static GameObject Boss(string name, int life)
     {
         var content = Obj(name);
-        var body = Obj("Boss", content.transform);
-        Collider(body.transform, "Boss", 3, 2);
-        body.AddComponent<SpriteRenderer>();
-        var boss = body.AddComponent<Boss>();
-        boss.Content = content;
-        boss.Damage = body.AddComponent<Animator>();
-        boss.Life = life;
-        boss.DropComponentChance = 100;
-        boss.Component = component;
-        boss.InstanceExplosion = explosion;
-        boss.InstanceExplosionDead = explosion;
+        Enemy<Boss>(content, life, 100, 3, 2);
         return content;
     }
 
