@@ -68,7 +68,7 @@ public static class Player
         }
     }
 
-    public static void Wait(float seconds)
+    private static void Wait(float seconds)
     {
         for (int i = 0; i < Math.Round(seconds * 60) && !Host.QuitRequested; i++) Host.Step();
     }
