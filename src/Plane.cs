@@ -131,6 +131,7 @@ public class Plane : MonoBehaviour
         LevelName.text = PlayerPrefs.GetString("Level_Name");
 
         LifePlayer = 100;
+        Score = 0;
 
         PlayerPrefs.SetInt("Current_Score", 0);
         PlayerPrefs.SetInt("Current_Component", 0);

@@ -31,9 +31,13 @@ public class FlyingTests : GameTest
         Assert.True(int.Parse(Get<Text>("Current_Component").text) > 0);
         Assert.True(Life < life);
 
-        Run("wait 70");
+        // Un niveau quitté par la pause ne garde pas son score
+        Run("click BtnPause", "click BtnMenu", "wait 2.1", "send Change_Scene Btn_PlayGame Level_1_2", "wait 2.1");
+        Assert.Equal(0, Plane.Score);
+        Run("wait 140");
         Assert.Equal("End_Level", Scene);
         Assert.True(PlayerPrefs.GetInt("Current_Score") >= 3000);
+        Assert.Equal(2, PlayerPrefs.GetInt("MusicTime"));
     }
 
     [Fact]
@@ -107,7 +111,7 @@ public class FlyingTests : GameTest
     [Fact]
     public void TheFirstBossIsBeatenAndItsCinematicFollows()
     {
-        Start(Saved, "Boss_1=1");
+        Start(Saved, "Boss_1=1", "MusicTime=2");
         Run("send Change_Scene Btn_PlayGame Boss_1", "wait 2.1", "wait 20");
         Assert.Equal("WARNING_Effect", Get<Animator>("WARNING").state);
         Run("wait 5");
@@ -119,6 +123,7 @@ public class FlyingTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("SkinRed"));
         Run("wait 6.1");
         Assert.Equal("Cinematic_Level_1_16", Scene);
+        Assert.Equal(3, PlayerPrefs.GetInt("MusicTime"));
     }
 
     [Fact]

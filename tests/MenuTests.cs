@@ -117,7 +117,7 @@ public class MenuTests : GameTest
     [Fact]
     public void CraftingPaysOnlyWithEnoughComponents()
     {
-        Start(Saved, "Level_1_2=1", "Component=50");
+        Start(Saved, "Level_1_2=1", "Component=50", "Boss_5=1");
         Run("send Change_Scene Btn_Garage", "click Control_Craft_V2/1");
         Assert.Equal("First GX", Get<Text>("Control_Craft_Valide/3").text);
         Assert.Equal("100", Get<Text>("Control_Craft_Valide/7").text);
@@ -140,6 +140,13 @@ public class MenuTests : GameTest
         GestionData.LoadFile();
         Assert.Equal("1", GestionData.objects[0, 3]);
         Assert.Equal("1", GestionData.objects[0, 5]);
+
+        // La derniere ligne d'ObjectData a aussi son bouton
+        PlayerPrefs.SetInt("Component", 9999);
+        Start();
+        Run("click Control_Craft_V2/17", "click Control_Craft_Valide/13");
+        Assert.Equal(0, PlayerPrefs.GetInt("Component"));
+        Assert.Equal("1", Get<Text>("Control_Craft_V2/17/5/0").text);
     }
 
     [Fact]
@@ -147,6 +154,8 @@ public class MenuTests : GameTest
     {
         GestionData.data.array_Object[0, 3] = "1";
         GestionData.data.array_Object[0, 5] = "1";
+        GestionData.data.array_Object[16, 3] = "1";
+        GestionData.data.array_Object[16, 5] = "1";
         GestionData.SaveFile();
         Start(Saved);
         Run("send Change_Scene Btn_Garage_Gear_Select Front", "click Control_Inventaire_V2/2");
@@ -154,12 +163,15 @@ public class MenuTests : GameTest
         Assert.Equal("0", GestionData.objects[0, 5]);
         Assert.Equal("Gear/First GX", Get<Image>("Equiped_Gear_Front").sprite.name);
         Assert.Equal("EquipGear", Get<Animator>("Equiped_Gear_Front").state);
-        Assert.False(Get<Button>("Control_Inventaire_V2/3").interactable);
+        Assert.False(Get<Button>("Control_Inventaire_V2/4").interactable);
 
         Run("send Change_Scene Btn_RemoveObjectPlane");
         Assert.Equal("NoIMG", PlayerPrefs.GetString("Front"));
         Assert.Equal("1", GestionData.objects[0, 5]);
         Assert.Equal("Gear/NoIMG", Get<Image>("Object_Gear_Front").sprite.name);
+
+        Run("wait 0.1", "send Change_Scene Btn_Garage_Gear_Select Left_Top", "click Control_Inventaire_V2/3");
+        Assert.Equal("Rainbow Otter", PlayerPrefs.GetString("Left_Top"));
     }
 
     [Fact]

@@ -16,7 +16,7 @@ public class Control_Craft_V2 : MonoBehaviour
 
     public static void StartScript()
     {
-        btn_Craft = new GameObject[GestionData.objects.GetLength(0)];
+        btn_Craft = new GameObject[GestionData.objects.GetLength(0) + 1];
         btn_Craft[0] = instance.transform.GetChild(0).gameObject;
         // Afficher les boutons
         ShowButton();
@@ -25,7 +25,7 @@ public class Control_Craft_V2 : MonoBehaviour
     public static void ShowButton()
     {
         // Afficher les boutons dans l'inventaire
-        for (int i = 0; i < GestionData.objects.GetLength(0) - 1; i++)
+        for (int i = 0; i < GestionData.objects.GetLength(0); i++)
         {
             // Ajouter un bouton
             btn_Craft[i + 1] = Instantiate(btn_Craft[0]);

@@ -340,7 +340,7 @@ public class Spawn_Level_1_1 : MonoBehaviour
             if (InstanceHortenHo229 == null)
             {
                 StartCoroutine(EndLevelTimer());
-                TimerBoss = 0;
+                enabled = false;
             }
         }
     }

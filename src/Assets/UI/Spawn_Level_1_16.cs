@@ -52,7 +52,7 @@ public class Spawn_Level_1_16 : MonoBehaviour {
         TimerBoss += 1;
         if (TimerBoss > 30 && XtremChavotV2 == null) {
             StartCoroutine(EndLevelTimer());
-            TimerBoss = 0;
+            enabled = false;
         }
     }
     

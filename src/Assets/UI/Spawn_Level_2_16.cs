@@ -46,7 +46,7 @@ public class Spawn_Level_2_16 : MonoBehaviour {
         TimerBoss += 1;
         if (TimerBoss > 30 && Taffat3000000 == null) {
             StartCoroutine(EndLevelTimer());
-            TimerBoss = 0;
+            enabled = false;
         }
     }
     

@@ -46,7 +46,7 @@ public class Spawn_Level_3_16 : MonoBehaviour {
         TimerBoss += 1;
         if (TimerBoss > 30 && Ive3000 == null) {
             StartCoroutine(EndLevelTimer());
-            TimerBoss = 0;
+            enabled = false;
         }
     }
     

@@ -23,7 +23,7 @@ public class Control_Inventaire_V2 : MonoBehaviour
 
         public static void StartScript()
         {
-        btn_Inventory = new GameObject[GestionData.objects.GetLength(0)];
+        btn_Inventory = new GameObject[GestionData.objects.GetLength(0)+1];
         btn_Inventory[0] = instance.transform.GetChild(1).gameObject;
         ShowButton();
         }
@@ -31,7 +31,7 @@ public class Control_Inventaire_V2 : MonoBehaviour
         public static void ShowButton()
         {
             int decal = 73, decal2 = -243; //Décalage des bouttons
-            for(int i = 0;i< GestionData.objects.GetLength(0)-1;i++ ){
+            for(int i = 0;i< GestionData.objects.GetLength(0);i++ ){
 
                 if(!GestionData.objects[i,3].Equals("0")){  //---- Si le magin actif
                 //------ Monter les objets Disponible dans le GetGameObjects
