@@ -114,8 +114,6 @@ public static partial class Scenes
         var gradient = Add<Animator>("Gradien_White");
         var camera = Add<Animator>("Main Camera");
         Add<Animator>("BLUR");
-        var music = Add<AudioSource>("Music_Background");
-        music.gameObject.AddComponent<MusicTime>();
 
         var plane = At(Script<Plane>(), 0, -3);
         Collider(plane, "Player");
@@ -144,6 +142,9 @@ public static partial class Scenes
         paused.LevelName = Add<Text>("Scene_Name", menu);
         paused.TextRightLeft = Add<Text>("TextRightLeft", menu);
         paused.Sensibility = Add<Scrollbar>("Sensibility", menu);
+        // La musique après Paused : MusicTime.Start la fait monter depuis le volume que Paused lui donne
+        var music = Add<AudioSource>("Music_Background");
+        music.gameObject.AddComponent<MusicTime>();
 
         Script<Backgrounds_Levels>();
         Add<SpriteRenderer>("Background_1");
@@ -231,16 +232,19 @@ public static partial class Scenes
         var noel = At(Add<Gestion_Noel>("Spawner"), 0, 3);
         noel.ennemi_1 = At(Add<Animator>("Sleigh"), 1.1f, 4.6f).gameObject;
         Add<Animator>("Drop", noel.ennemi_1.transform);
-        noel.hote_1 = Collider(At(Add<Animator>("Avalanche_1"), 4.7f, 1), "Avalanche", 2, 2).gameObject;
-        noel.hote_2 = Collider(At(Add<Animator>("Avalanche_2"), 4.7f, 1), "Avalanche", 2, 2).gameObject;
-        noel.hote_3 = Collider(At(Add<Animator>("Avalanche_3"), -4.7f, 1), "Avalanche", 2, 2).gameObject;
+        noel.hote_1 = Collider(At(Add<Animator>("Avalanche_1"), 3.4f, -2), "Avalanche", 2, 2).gameObject;
+        noel.hote_2 = Collider(At(Add<Animator>("Avalanche_2"), 3.4f, -2), "Avalanche", 2, 2).gameObject;
+        noel.hote_3 = Collider(At(Add<Animator>("Avalanche_3"), -3.4f, -2), "Avalanche", 2, 2).gameObject;
         // Le dernier ennemi attend hors de la ligne de tir : on le vise en pilotant
         noel.ennemi_2 = At(Mob("Last_Enemy", 60).transform, 2.5f, 2).gameObject;
         var present = Script<Present_Mobs>();
         present.gameObject.AddComponent<Animator>();
         Collider(present, "Untagged");
         present.explose = explosion;
-        present.presents = component;
+        // Un cadeau touché éclate en sept pièces
+        var burst = Obj("Presents");
+        for (int i = 0; i < 7; i++) Object.Instantiate(component).transform.SetParent(burst.transform);
+        present.presents = Prefab(burst);
         noel.present = Prefab(present.gameObject);
         noel.explose = explosion;
         noel.light_effect = Obj("Light_Effect");

@@ -92,6 +92,7 @@ public class AfterTests : GameTest
         Run("click Button_Nabuleuse", "wait 2.1");
         Assert.Equal("Nebuleuse", Scene);
         Assert.Equal(116, Get<AudioSource>("Music_Background").time);
+        Assert.True(Get<AudioSource>("Music_Background").volume < 0.5f);
         Run("wait 1.1");
         Assert.Equal(1, Get<AudioSource>("Music_Background").volume);
         Run("wait 22");

@@ -170,9 +170,16 @@ public class FlyingTests : GameTest
         var noel = Get<Gestion_Noel>("Spawner");
         Assert.True(noel.nextWave >= 4);
         Assert.True(int.Parse(Get<Text>("Current_Component").text) > 0);
-        Run("wait 170");
+        // Au bord de l'écran, l'avalanche coûte de la vie (pendant la vague 5, qui ne lâche rien)
+        Run("wait 18");
+        float life = Life;
+        Run("touch -2000 0", "wait 1", "touch 483.3333 0");
+        Assert.True(Life < life);
+        Run("wait 150");
         Assert.Equal(11, noel.nextWave);
         Run("touch 417 0", "wait 12");
         Assert.Equal("End_Level_Noel", Scene);
+        Assert.True(int.Parse(Get<Text>("Presents").text) >= 23);
+        Assert.True(PlayerPrefs.GetInt("Component") >= 100);
     }
 }
