@@ -170,7 +170,6 @@ public static partial class Scenes
                 spawn.DornierDo335Left = Prefab(Mob("DornierDo335Left", 40));
                 spawn.DornierDo335Right = Prefab(Mob("DornierDo335Right", 40));
                 spawn.HortenHo229 = Prefab(Mob("HortenHo229", 100));
-                spawn.InstanceHortenHo229 = Obj("HortenHo229");
                 spawn.White_Gradien = gradient;
                 break;
             case "Boss_1":

@@ -31,6 +31,7 @@ public class Spawn_Level_1_1 : MonoBehaviour
 
     void Start()
     {
+        enabled = false; // Update guette la fin du boss une fois qu'il est lancé
         StartCoroutine(SpawnRate());
     }
 
@@ -330,6 +331,7 @@ public class Spawn_Level_1_1 : MonoBehaviour
             InstanceHortenHo229 = Instantiate(HortenHo229, new Vector2(transform.position.x, transform.position.y + 10), transform.rotation);
 
         }
+        enabled = true;
 
     }
     void Update()
