@@ -25,6 +25,13 @@ public class AfterTests : GameTest
         Assert.Equal("Stars/3_Stars_Lite", Get<Image>("Stars").sprite.name);
         Run("send End_Level_Script Btn_Next", "wait 2.1");
         Assert.Equal("Boss_1", Scene);
+
+        // Apres le 5_15, sa cinematique mene au boss 5, qui s'ouvre aussi dans la selection
+        PlayerPrefs.SetString("Level_Name", "Level_5_15");
+        Host.LoadScene("End_Level");
+        Assert.Equal(1, PlayerPrefs.GetInt("Boss_5"));
+        Run("send End_Level_Script Btn_Next", "wait 2.1");
+        Assert.Equal("Cinematic_Level_5_15", Scene);
     }
 
     [Fact]

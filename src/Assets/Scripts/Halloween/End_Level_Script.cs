@@ -159,9 +159,9 @@ public class End_Level_Script : MonoBehaviour
             PlayerPrefs.SetInt("Run_44444", 1);
         }
 
-        if (NewLevel.Equals("Level_5_16"))
+        if (LevelName.text.Equals("Level_5_15"))
         {
-            PlayerPrefs.SetInt("Level_5_16", 1);
+            PlayerPrefs.SetInt("Boss_5", 1);
             NewLevel = "Cinematic_Level_5_15";
         }
 
