@@ -1,3 +1,4 @@
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,6 +13,12 @@ public class AfterTests : GameTest
         Start(Saved, "Level_Name=Level_1_15", "Current_Score=4000", "Bonus_Life=7600", "Current_Component=10", "Component=5",
             "StarsLevel_1_15=3_Stars", "countAds=1");
         Host.LoadScene("End_Level");
+        // Une pub pas encore chargee garde le compte jusqu'a ce qu'elle se montre
+        var end = Get<End_Level_Script>("End_Level_Script");
+        end.interstitial = new InterstitialAd("unit");
+        Run("wait 0.1");
+        Assert.Equal(2, PlayerPrefs.GetInt("countAds"));
+        end.interstitial.LoadAd(new AdRequest.Builder().Build());
         Assert.Equal("4000", Get<Text>("Score").text);
         Assert.Equal("10 + 11 Bonus", Get<Text>("Component").text);
         Assert.Equal("26", Get<Text>("TotalComponent").text);

@@ -209,6 +209,7 @@ public class End_Level_Script : MonoBehaviour
         {
             interstitial.Show();
             shown = true;
+            PlayerPrefs.SetInt("countAds", 0);
         }
         else
         {
@@ -218,10 +219,9 @@ public class End_Level_Script : MonoBehaviour
 
     private void Update()
     {
-        if (!shown && PlayerPrefs.GetInt("countAds") == 2 && PlayerPrefs.GetInt("NoAds") == 0)
+        if (!shown && PlayerPrefs.GetInt("countAds") >= 2 && PlayerPrefs.GetInt("NoAds") == 0)
         {
             RequestInterstitial();
-            PlayerPrefs.SetInt("countAds", 0);
             Debug.Log("Not yet...");
         }
     }
