@@ -126,14 +126,17 @@ public class MenuTests : GameTest
         Assert.Equal(50, PlayerPrefs.GetInt("Component"));
         Assert.False(Get<Button>("Control_Craft_V2/2").interactable); // Buf-92 attend Level_1_10
 
+        // Une quantite vide dans la sauvegarde compte pour 0
+        GestionData.data.array_Object[0, 3] = "";
+        GestionData.SaveFile();
         PlayerPrefs.SetInt("Component", 500);
         Start();
         Run("click Control_Craft_V2/1", "click Control_Craft_Valide/13");
         Assert.Equal(400, PlayerPrefs.GetInt("Component"));
         Assert.Equal("400", Get<Text>("txt_price").text);
         Assert.Equal("1", Get<Text>("Control_Craft_V2/1/5/0").text);
-        Assert.Equal("1", Get<Text>("Control_Inventaire_V2/2/1/0").text);
         Run("wait 2.1");
+        Assert.Equal("1", Get<Text>("Control_Inventaire_V2/2/1/0").text);
         Assert.Equal("Buttons_Garage_Craft_Valide_R", Get<Animator>("Btn_Garage").state);
 
         GestionData.data = new ObjectData();

@@ -64,6 +64,7 @@ public class Control_Craft_V2 : MonoBehaviour
             if (qte_gear.text.Equals(string.Empty))
             {
                 qte_gear.text = "0";
+                GestionData.objects[i, 3] = "0";
             }
 
             AssignScriptButton(i + 1);
