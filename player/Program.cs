@@ -92,7 +92,7 @@ public static class Player
         for (int i = 1; i < parts.Length && go != null; i++)
         {
             Transform child = int.TryParse(parts[i], out int index)
-                ? (index >= 0 && index < go.transform.childCount ? go.transform.GetChild(index) : null)
+                ? (index >= 1 && index <= go.transform.childCount ? go.transform.GetChild(index - 1) : null)
                 : go.transform.Find(parts[i]);
             go = child == null ? null : child.gameObject;
         }

@@ -118,25 +118,25 @@ public class MenuTests : GameTest
     public void CraftingPaysOnlyWithEnoughComponents()
     {
         Start(Saved, "Level_1_2=1", "Component=50", "Boss_5=1");
-        Run("send Change_Scene Btn_Garage", "click Control_Craft_V2/1");
-        Assert.Equal("First GX", Get<Text>("Control_Craft_Valide/3").text);
-        Assert.Equal("100", Get<Text>("Control_Craft_Valide/7").text);
-        Assert.False(Get<Button>("Control_Craft_Valide/13").interactable);
+        Run("send Change_Scene Btn_Garage", "click Control_Craft_V2/2");
+        Assert.Equal("First GX", Get<Text>("Control_Craft_Valide/4").text);
+        Assert.Equal("100", Get<Text>("Control_Craft_Valide/8").text);
+        Assert.False(Get<Button>("Control_Craft_Valide/14").interactable);
         Run("send Change_Scene Btn_Garage_Craft_ValideCraft");
         Assert.Equal(50, PlayerPrefs.GetInt("Component"));
-        Assert.False(Get<Button>("Control_Craft_V2/2").interactable); // Buf-92 attend Level_1_10
+        Assert.False(Get<Button>("Control_Craft_V2/3").interactable); // Buf-92 attend Level_1_10
 
         // Une quantite vide dans la sauvegarde compte pour 0
         GestionData.data.array_Object[0, 3] = "";
         GestionData.SaveFile();
         PlayerPrefs.SetInt("Component", 500);
         Start();
-        Run("click Control_Craft_V2/1", "click Control_Craft_Valide/13");
+        Run("click Control_Craft_V2/2", "click Control_Craft_Valide/14");
         Assert.Equal(400, PlayerPrefs.GetInt("Component"));
         Assert.Equal("400", Get<Text>("txt_price").text);
-        Assert.Equal("1", Get<Text>("Control_Craft_V2/1/5/0").text);
+        Assert.Equal("1", Get<Text>("Control_Craft_V2/2/6/1").text);
         Run("wait 2.1");
-        Assert.Equal("1", Get<Text>("Control_Inventaire_V2/2/1/0").text);
+        Assert.Equal("1", Get<Text>("Control_Inventaire_V2/3/2/1").text);
         Assert.Equal("Buttons_Garage_Craft_Valide_R", Get<Animator>("Btn_Garage").state);
 
         GestionData.data = new ObjectData();
@@ -147,9 +147,9 @@ public class MenuTests : GameTest
         // La derniere ligne d'ObjectData a aussi son bouton
         PlayerPrefs.SetInt("Component", 9999);
         Start();
-        Run("click Control_Craft_V2/17", "click Control_Craft_Valide/13");
+        Run("click Control_Craft_V2/18", "click Control_Craft_Valide/14");
         Assert.Equal(0, PlayerPrefs.GetInt("Component"));
-        Assert.Equal("1", Get<Text>("Control_Craft_V2/17/5/0").text);
+        Assert.Equal("1", Get<Text>("Control_Craft_V2/18/6/1").text);
     }
 
     [Fact]
@@ -161,19 +161,19 @@ public class MenuTests : GameTest
         GestionData.data.array_Object[16, 5] = "1";
         GestionData.SaveFile();
         Start(Saved);
-        Run("send Change_Scene Btn_Garage_Gear_Select Front", "click Control_Inventaire_V2/2");
+        Run("send Change_Scene Btn_Garage_Gear_Select Front", "click Control_Inventaire_V2/3");
         Assert.Equal("First GX", PlayerPrefs.GetString("Front"));
         Assert.Equal("0", GestionData.objects[0, 5]);
         Assert.Equal("Gear/First GX", Get<Image>("Equiped_Gear_Front").sprite.name);
         Assert.Equal("EquipGear", Get<Animator>("Equiped_Gear_Front").state);
-        Assert.False(Get<Button>("Control_Inventaire_V2/4").interactable);
+        Assert.False(Get<Button>("Control_Inventaire_V2/5").interactable);
 
         Run("send Change_Scene Btn_RemoveObjectPlane");
         Assert.Equal("NoIMG", PlayerPrefs.GetString("Front"));
         Assert.Equal("1", GestionData.objects[0, 5]);
         Assert.Equal("Gear/NoIMG", Get<Image>("Object_Gear_Front").sprite.name);
 
-        Run("wait 0.1", "send Change_Scene Btn_Garage_Gear_Select Left_Top", "click Control_Inventaire_V2/3");
+        Run("wait 0.1", "send Change_Scene Btn_Garage_Gear_Select Left_Top", "click Control_Inventaire_V2/4");
         Assert.Equal("Rainbow Otter", PlayerPrefs.GetString("Left_Top"));
     }
 
@@ -183,7 +183,7 @@ public class MenuTests : GameTest
         Start(Saved, "SkinHalloween=1");
         Run("click Control_Skins/Red");
         Assert.True(Find("Message_Lock_SkinBtn").activeSelf);
-        Assert.Equal("Shoot down boss 1 within 16 seconds", Get<Text>("Message_Lock_SkinBtn/2").text);
+        Assert.Equal("Shoot down boss 1 within 16 seconds", Get<Text>("Message_Lock_SkinBtn/3").text);
         Assert.Equal("GreyBlue", PlayerPrefs.GetString("TexturePlane"));
 
         Run("click Control_Skins/Halloween");
