@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -18,6 +20,11 @@ public class DataTests : GameTest
         Assert.Equal("2", GestionData.objects[0, 3]);
         Assert.Equal("1", GestionData.objects[0, 5]);
         Assert.Equal("First GX", GestionData.objects[0, 0]);
+
+        // Un fichier qui tient un autre type est refusé sans le construire
+        using (var file = File.Create(Path.Combine(dataPath, "objects.dat")))
+            new BinaryFormatter().Serialize(file, new System.Collections.Generic.List<string> { "First GX" });
+        Assert.Throws<SerializationException>(GestionData.LoadFile);
     }
 
     [Fact]

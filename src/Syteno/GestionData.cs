@@ -1,4 +1,5 @@
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 
@@ -29,9 +30,19 @@ public static class GestionData
         {
             using (FileStream file = File.OpenRead(Chemin()))
             {
-                data = (ObjectData)new BinaryFormatter().Deserialize(file);
+                data = (ObjectData)new BinaryFormatter { Binder = new SeulObjectData() }.Deserialize(file);
             }
         }
         objects = data.array_Object;
+    }
+
+    // Le fichier ne rend qu'un ObjectData : tout autre type est refusé avant d'être construit
+    class SeulObjectData : SerializationBinder
+    {
+        public override System.Type BindToType(string assemblyName, string typeName)
+        {
+            if (typeName != typeof(ObjectData).FullName) throw new SerializationException("objects.dat : type refusé " + typeName);
+            return typeof(ObjectData);
+        }
     }
 }
