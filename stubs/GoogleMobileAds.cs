@@ -26,6 +26,8 @@ namespace GoogleMobileAds.Api
 
         public bool IsLoaded() { return loaded; }
 
+        public void Destroy() { loaded = false; }
+
         public void Show()
         {
             if (!loaded) return;

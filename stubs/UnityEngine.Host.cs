@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): the frame loop that a host drives, with the scripts'
-// messages (Awake, Start, Update, 2D triggers), coroutines, end-of-frame destruction and scene loading.
+// messages (Awake, Start, Update, OnDestroy, 2D triggers), coroutines, end-of-frame destruction and scene loading.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,6 +15,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string methodName;
         internal object waiting;
         internal double resumeAt;
         internal int yieldFrame;
@@ -96,7 +97,7 @@ namespace UnityEngine
                 Debug.LogError("Scene '" + name + "' couldn't be loaded: there is no such scene");
                 return false;
             }
-            foreach (var o in old) o.destroyed = true;
+            foreach (var o in old) { Destroyed(o); o.destroyed = true; }
             foreach (var c in oldCoroutines) c.done = true;
             coroutines.RemoveAll(c => c.done);
             contacts.Clear(); toDestroy.Clear();
@@ -188,9 +189,17 @@ namespace UnityEngine
         private static void DestroyNow(GameObject go)
         {
             if (go.destroyed) return;
+            Destroyed(go);
             go.destroyed = true;
             go.transform.parentValue?.children.Remove(go.transform);
             foreach (var child in go.transform.children.ToList()) DestroyNow(child.gameObject);
+        }
+
+        // OnDestroy for the scripts that have woken, as in Unity
+        private static void Destroyed(GameObject go)
+        {
+            foreach (var mb in go.components.OfType<MonoBehaviour>().ToList())
+                if (mb.awoken) Send(mb, "OnDestroy");
         }
 
         // Awake when a component comes to life: at its scene's load, at Instantiate, or when first activated
@@ -252,12 +261,18 @@ namespace UnityEngine
             Console.WriteLine(e.GetType().Name + ": " + e.Message + (frame == null ? "" : " " + frame));
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName = null)
         {
-            var c = new Coroutine { owner = owner, routine = routine };
+            var c = new Coroutine { owner = owner, routine = routine, methodName = methodName };
             Advance(c);
             if (!c.done) coroutines.Add(c);
             return c;
+        }
+
+        internal static void StopCoroutines(MonoBehaviour owner, string methodName)
+        {
+            foreach (var c in coroutines)
+                if (ReferenceEquals(c.owner, owner) && c.methodName == methodName) c.done = true;
         }
 
         private static bool Ready(Coroutine c)

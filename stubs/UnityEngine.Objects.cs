@@ -173,6 +173,12 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
 
+        // By name, so that StopCoroutine(name) can stop it
+        public Coroutine StartCoroutine(string methodName) =>
+            Host.StartCoroutine(this, (IEnumerator)Host.FindMethod(GetType(), methodName).Invoke(this, null), methodName);
+
+        public void StopCoroutine(string methodName) => Host.StopCoroutines(this, methodName);
+
         public static void print(object message) => Debug.Log(message);
     }
 

@@ -25,7 +25,8 @@ public class Mobs : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        audioMobs = Instantiate(new GameObject());
+        audioMobs = new GameObject();
+        audioMobs.transform.parent = transform;
         audioMobs.gameObject.AddComponent(typeof(AudioSource));
         explose = audioMobs.gameObject.GetComponent(typeof(AudioSource)) as AudioSource;
 

@@ -203,6 +203,11 @@ public class End_Level_Script : MonoBehaviour
     }
 
 
+    private void OnDestroy()
+    {
+        if (interstitial != null) interstitial.Destroy();
+    }
+
     private void RequestInterstitial()
     {
         if (interstitial.IsLoaded())

@@ -45,6 +45,11 @@ public class GameOver_Script : MonoBehaviour
         StartCoroutine(Explode());
     }
 
+    private void OnDestroy()
+    {
+        if (interstitial != null) interstitial.Destroy();
+    }
+
     private void RequestInterstitial()
     {
         if (interstitial.IsLoaded())

@@ -18,7 +18,8 @@ public class Boss2_Chapter2 : MonoBehaviour
         {
             HandLeft.GetComponent<Animator>().Rebind();
             HandLeft.GetComponent<Animator>().Play("Hand_Left_Attack");
-            StartCoroutine(EndAnimationHandLeft());
+            StopCoroutine("EndAnimationHandLeft");
+            StartCoroutine("EndAnimationHandLeft");
         }
 
         int Attack_Right_Chance = Random.Range(1, 1000);
@@ -26,7 +27,8 @@ public class Boss2_Chapter2 : MonoBehaviour
         {
             HandRight.GetComponent<Animator>().Rebind();
             HandRight.GetComponent<Animator>().Play("Hand_Right_Attack");
-            StartCoroutine(EndAnimationHandRight());
+            StopCoroutine("EndAnimationHandRight");
+            StartCoroutine("EndAnimationHandRight");
         }
     }
 
