@@ -28,14 +28,14 @@ public class Control_Craft_Valide : MonoBehaviour
 
     void Start()
     {
-        gear_img = base.gameObject.transform.GetChild(1).GetComponent<Image>();
-        name_text = base.gameObject.transform.GetChild(3).GetComponent<Text>();
-        details_text = base.gameObject.transform.GetChild(4).GetComponent<Text>();
-        price_text = base.gameObject.transform.GetChild(7).GetComponent<Text>();
+        gear_img = gameObject.transform.GetChild(1).GetComponent<Image>();
+        name_text = gameObject.transform.GetChild(3).GetComponent<Text>();
+        details_text = gameObject.transform.GetChild(4).GetComponent<Text>();
+        price_text = gameObject.transform.GetChild(7).GetComponent<Text>();
 
-        btn_craft = base.gameObject.transform.GetChild(13).GetComponent<Button>();
+        btn_craft = gameObject.transform.GetChild(13).GetComponent<Button>();
 
-        anim_gear = base.gameObject.transform.GetChild(14).gameObject;
+        anim_gear = gameObject.transform.GetChild(14).gameObject;
 
         name_text_animation = GameObject.Find("Text_Name_Carft_Animation").GetComponent<Text>();
         gear_img_animation = GameObject.Find("Craft_Gear_Image_Animation").GetComponent<Image>();

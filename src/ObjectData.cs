@@ -7,7 +7,7 @@ public class ObjectData
 
     public ObjectData()
     {
-        string[,] array_1 =
+        array_Object = new string[,]
         {
                 {"First GX","Attack : 3 Speed : 5","100","0","Level_1_2","0"},
                 {"Buf-92","Attack : 6 Speed : 2","150","0","Level_1_10","0"},
@@ -27,6 +27,5 @@ public class ObjectData
                 {"Multi Particle","Attack : 2 Speed : 10","3600","0","Level_5_10","0"},
                 {"Rainbow Otter","Attack : 30 Speed : 30","9999","0","Boss_5","0"}
         };
-        array_Object = array_1;
     }
 }

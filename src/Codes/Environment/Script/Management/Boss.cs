@@ -79,8 +79,8 @@ public class Boss : MonoBehaviour
                         Instantiate(Component, new Vector2(transform.position.x, transform.position.y), Quaternion.AngleAxis(angle_1, Vector3.forward));
                     }
 
-                    Explosion = Instantiate(InstanceExplosion, new Vector2(transform.position.x, transform.position.y), transform.rotation) as GameObject;
-                    ExplosionDead = Instantiate(InstanceExplosionDead, new Vector2(transform.position.x, transform.position.y), transform.rotation) as GameObject;
+                    Explosion = Instantiate(InstanceExplosion, new Vector2(transform.position.x, transform.position.y), transform.rotation);
+                    ExplosionDead = Instantiate(InstanceExplosionDead, new Vector2(transform.position.x, transform.position.y), transform.rotation);
 
                     Plane.ScreenEffect.Rebind();
                     Plane.ScreenEffect.Play("ScreenEffect_Kill");
